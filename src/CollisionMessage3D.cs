@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// 碰撞消息3D
+/// </summary>
+public class CollisionMessage3D : MonoBehaviour
+{
+    public E_CollisionType type;//碰撞类型
+    public string[] tags;//碰撞对象tag过滤
+    public string messageName = string.Empty;//消息
+
+    /// <summary>
+    /// Uses the 2D callbacks, so it reacts only to 2D physics.
+    /// </summary>
+    private void OnCollisionEnter2D (Collision2D other)
+    {
+        if (type == E_CollisionType.enter) {
+            for (int i = 0; i < tags.Length; i++) {
+                if (tags [i] == other.collider.tag.ToString ()) {
+                    gameObject.SendMessageUpwards (messageName, other.collider);
+                    return;
+                }
+            }
+        }
+    }
+
+    private void OnCollisionStay2D (Collision2D other)
+    {
+        if (type == E_CollisionType.stay) {
+            for (int i = 0; i < tags.Length; i++) {
+                if (tags [i] == other.collider.tag.ToString ()) {
+                    gameObject.SendMessageUpwards (messageName, other.collider);
+                }
+            }
+        }
+    }
+
+    private void OnCollisionExit2D (Collision2D other)
+    {
+        if (type == E_CollisionType.exit) {
+            for (int i = 0; i < tags.Length; i++) {
+                if (tags [i] == other.collider.tag.ToString ()) {
+                    gameObject.SendMessageUpwards (messageName, other.collider);
+                }
+            }
+        }
+    }
+
+    public enum E_CollisionType
+    {
+        enter,
+        stay,
+        exit
+    }
+}
