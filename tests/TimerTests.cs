@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class TimerTests : World
+{
+    [Fact]
+    public void CallsBackOnceWithItsValueWhenTheTimeComes ()
+    {
+        List<object> calls = new List<object> ();
+        TimerManager.Me.Add (value => calls.Add (value), "due", 0.5f);
+
+        Frames (29);
+        Assert.Empty (calls);
+        Frames (1); // 30 frames of 1/60 s
+        Assert.Equal (new object[] { "due" }, calls);
+        Frames (30);
+        Assert.Single (calls);
+    }
+}
