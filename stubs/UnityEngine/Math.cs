@@ -7,12 +7,6 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
-
-        public Vector2 (float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
     }
 
     public struct Vector3
