@@ -5,7 +5,7 @@ public class AnimEventSoundPlay : MonoBehaviour
     public string SoundPath=string.Empty;
 
     private float distanceTemp = 0;
-    private float soundTemp = 0;
+    private float soundTemp = 10;
 
     void Start ()
     {
@@ -13,7 +13,6 @@ public class AnimEventSoundPlay : MonoBehaviour
 
     public void SoundPlay ()
     {
-        // soundTemp is never changed here, so this always plays at volume 0.
         SoundManager.Me.Play (SoundPath, transform.position,soundTemp/10);
     }
 

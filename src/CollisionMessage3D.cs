@@ -9,10 +9,7 @@ public class CollisionMessage3D : MonoBehaviour
     public string[] tags;//碰撞对象tag过滤
     public string messageName = string.Empty;//消息
 
-    /// <summary>
-    /// Uses the 2D callbacks, so it reacts only to 2D physics.
-    /// </summary>
-    private void OnCollisionEnter2D (Collision2D other)
+    private void OnCollisionEnter (Collision other)
     {
         if (type == E_CollisionType.enter) {
             for (int i = 0; i < tags.Length; i++) {
@@ -24,7 +21,7 @@ public class CollisionMessage3D : MonoBehaviour
         }
     }
 
-    private void OnCollisionStay2D (Collision2D other)
+    private void OnCollisionStay (Collision other)
     {
         if (type == E_CollisionType.stay) {
             for (int i = 0; i < tags.Length; i++) {
@@ -35,7 +32,7 @@ public class CollisionMessage3D : MonoBehaviour
         }
     }
 
-    private void OnCollisionExit2D (Collision2D other)
+    private void OnCollisionExit (Collision other)
     {
         if (type == E_CollisionType.exit) {
             for (int i = 0; i < tags.Length; i++) {

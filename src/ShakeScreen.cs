@@ -22,9 +22,8 @@ public class ShakeScreen : MonoBehaviour
     void Update ()
     {
         if (IsShake) {
-            // lastShake is never updated, so after the first interval the camera jumps every
-            // frame.
             if (Time.time > lastShake + interval) {
+                lastShake = Time.time;
                 List<float> temp = new List<float> ();
                 temp.Add (-Value);
                 temp.Add (Value);

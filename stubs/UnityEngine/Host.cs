@@ -60,6 +60,10 @@ namespace UnityEngine
             frames = fixedSteps = 0;
             held = false;
             SceneManager.Reset ();
+            // Nor do the stored numbers, the ads or the last one-shot last from test to test.
+            PlayerPrefs.values = new Dictionary<string, int> ();
+            admob.Admob.instance = null;
+            AudioSource.lastClipAtPoint = null;
         }
 
         // The scripts of objects active in the hierarchy, checked as each is reached.

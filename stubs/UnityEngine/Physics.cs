@@ -87,4 +87,9 @@ namespace UnityEngine
     {
         public Collider2D collider;
     }
+
+    public class Collision
+    {
+        public Collider collider;
+    }
 }

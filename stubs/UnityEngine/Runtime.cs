@@ -48,7 +48,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";
-        static Dictionary<string, int> values;
+        internal static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values {
             get {

@@ -16,7 +16,7 @@ namespace admob
 
     public class Admob
     {
-        static Admob instance;
+        internal static Admob instance;
         bool interstitialReady;
         public readonly HashSet<string> banners = new HashSet<string> ();
         public int interstitialsShown;
