@@ -69,6 +69,22 @@ public class GameTests : World
     }
 
     [Fact]
+    public void BegunTheDiggerDropsAtEachWallAndScoresWholeUnits ()
+    {
+        Boot ();
+        Hold (23); // 7.67 units down
+        Assert.Equal (7, DataPool.Me.levelScore);
+        admob.Admob.Instance ().removeBanner ("defaultBanner");
+        Hold (1);
+        Assert.False (Banner); // Begin acts once only
+
+        float y = Scenes.Digger.transform.position.y;
+        Frames (40); // to the left wall, once
+        Assert.Equal (y - 1.1f, Scenes.Digger.transform.position.y, 4);
+        Assert.Equal (9, DataPool.Me.levelScore); // 9.1 units down
+    }
+
+    [Fact]
     public void ScoreTextShowsItemAndLevelScore ()
     {
         Boot ();
@@ -107,6 +123,20 @@ public class GameTests : World
         Assert.Equal (digger.y, Scenes.Digger.transform.position.y);
         Assert.Equal (digger.x, Scenes.Digger.transform.position.x);
         Assert.Equal (rock, Scenes.MovingRock.transform.position.x);
+    }
+
+    [Fact]
+    public void AGameOverAboveFourShowsAnInterstitialAndCountsFromZero ()
+    {
+        Boot ();
+        PlayerPrefs.SetInt ("gamecount", 4);
+        Scenes.Touch (Scenes.Digger, Scenes.Rock);
+        Assert.Equal (5, PlayerPrefs.GetInt ("gamecount"));
+        Assert.Equal (0, admob.Admob.Instance ().interstitialsShown);
+
+        Scenes.Touch (Scenes.Digger, Scenes.Rock);
+        Assert.Equal (0, PlayerPrefs.GetInt ("gamecount"));
+        Assert.Equal (1, admob.Admob.Instance ().interstitialsShown);
     }
 
     [Fact]

@@ -16,4 +16,20 @@ public class TimerTests : World
         Frames (30);
         Assert.Single (calls);
     }
+
+    [Fact]
+    public void TheNextAddTakesAFinishedSlot ()
+    {
+        List<string> calls = new List<string> ();
+        TimerManager.Me.Add (value => {
+            calls.Add ("first");
+            // Put in the slot that just finished, this one is not reached again in this frame.
+            TimerManager.Me.Add (_ => calls.Add ("second"), null, 0);
+        }, null, 0);
+
+        Frames (1);
+        Assert.Equal (new[] { "first" }, calls);
+        Frames (1);
+        Assert.Equal (new[] { "first", "second" }, calls);
+    }
 }
