@@ -76,7 +76,6 @@ public static class Scenes
         Rock.AddComponent<Collider2D> ();
         Rock.SetActive (true);
         MovingRock = Inactive ("MovingRock", "rock", new Vector3 (0, -20, 0));
-        MovingRock.AddComponent<Collider2D> ();
         MovingRock.AddComponent<BeginMove> ();
         Child (MovingRock, "Body", true).AddComponent<Animator> ();
         MovingRock.SetActive (true);

@@ -60,7 +60,7 @@ namespace UnityEngine
             frames = fixedSteps = 0;
             held = false;
             SceneManager.Reset ();
-            // Nor do the stored numbers, the ads or the last one-shot last from test to test.
+            // The stored numbers, the ads and the last one-shot start afresh too.
             PlayerPrefs.values = new Dictionary<string, int> ();
             admob.Admob.instance = null;
             AudioSource.lastClipAtPoint = null;
