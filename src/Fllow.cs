@@ -15,9 +15,8 @@ public class Fllow : MonoBehaviour
         offsetX = transform.position.x - target.position.x;
         offsetY = transform.position.y - target.position.y;
         offsetZ = transform.position.z - target.position.z;
-        // Fixes the random seed for everything using UnityEngine.Random, making later rolls repeat
-        // each run.
-        UnityEngine.Random.InitState (1);
+        // Seeds UnityEngine.Random from the clock, so later rolls differ from run to run.
+        UnityEngine.Random.InitState ((int) System.DateTime.Now.Ticks);
     }
 	
     // Update is called once per frame

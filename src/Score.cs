@@ -21,6 +21,7 @@ public class Score : MonoBehaviour {
 
         if (txt == null) {
             Debug.Log(33);
+            return;
         }
 
         // The Text is rewritten only when the total changes.

@@ -45,9 +45,10 @@ public class ShakeScreen : MonoBehaviour
 
     public void Shake ()
     {
-        pos = cam.transform.position;
+        if (!IsShake) {
+            pos = cam.transform.position;
+        }
         IsShake = true;
-        // Calling Shake again mid-shake saves the shaken position as the new rest point.
         Invoke ("StopShake", time);
     }
 }

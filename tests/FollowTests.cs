@@ -22,4 +22,16 @@ public class FollowTests : World
         Assert.Equal (1, cam.transform.position.x);
         Assert.Equal (-10, cam.transform.position.z);
     }
+
+    [Fact]
+    public void LeavesTheRandomRollsDifferentFromRunToRun ()
+    {
+        Transform target = new GameObject ("Digger").transform;
+        new GameObject ("Main Camera").AddComponent<Fllow> ().target = target;
+        Frames (1);
+        int first = Random.Range (0, int.MaxValue);
+        new GameObject ("Main Camera").AddComponent<Fllow> ().target = target; // the next run's camera
+        Frames (1);
+        Assert.NotEqual (first, Random.Range (0, int.MaxValue));
+    }
 }

@@ -30,4 +30,21 @@ public class ShakeScreenTests : World
         Frames (10);
         Assert.Equal (1, cam.transform.position.x);
     }
+
+    [Fact]
+    public void ASecondShakeMidShakeStillGoesBackToWhereItStood ()
+    {
+        GameObject cam = new GameObject ("Main Camera");
+        cam.AddComponent<Camera> ();
+        ShakeScreen shake = cam.AddComponent<ShakeScreen> ();
+        cam.transform.position = new Vector3 (1, 2, -10);
+        Frames (1);
+        shake.Shake ();
+        Frames (10); // the first jump comes after 0.1 s
+        Assert.NotEqual (1, cam.transform.position.x);
+        shake.Shake ();
+        Frames (60);
+        Assert.Equal (1, cam.transform.position.x);
+        Assert.Equal (2, cam.transform.position.y);
+    }
 }
