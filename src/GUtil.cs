@@ -13,9 +13,7 @@ public class GUtil
     /// </summary>
     public static DateTime GetTimeFromBinaryString (string str)
     {
-        long lTime = long.Parse (str);
-        DateTime dtResult = DateTime.FromBinary (lTime);
-        return dtResult;
+        return DateTime.FromBinary (long.Parse (str));
     }
 
     /// <summary>
@@ -24,9 +22,7 @@ public class GUtil
     public static string GetTimeBinaryString (DateTime dt)
     {
         // ToBinary keeps the DateTimeKind, so a round trip keeps local or UTC.
-        long lTime = dt.ToBinary ();
-        string strResult = lTime.ToString ();
-        return strResult;
+        return dt.ToBinary ().ToString ();
     }
 
 
@@ -109,8 +105,7 @@ public class GUtil
         // Returns null if nothing at path is a GameObject under Resources.
         GameObject prefab = Resources.Load (path) as GameObject;
         if (prefab != null) {
-            GameObject instan = GameObject.Instantiate (prefab, pos, rot) as GameObject;
-            return instan;
+            return GameObject.Instantiate (prefab, pos, rot);
         }
         return null;
     }
@@ -210,24 +205,22 @@ public class GUtil
     }
 
 
-    public static Vector3 pointYaxisRotate (float x, float z, float angel)
+    public static Vector3 pointYaxisRotate (float x, float z, float angle)
     {
-        float radian = Mathf.Deg2Rad * angel;
+        float radian = Mathf.Deg2Rad * angle;
         float cos = Mathf.Cos (radian);
         float sin = Mathf.Sin (radian);
         // Rotates (x, z) about the Y axis; at 90 degrees, (1, 0) becomes (0, -1).
         float _x = x * cos + z * sin;
         float _z = z * cos - x * sin;
-        Vector3 newVection = new Vector3 (_x, 0, _z);
-        return newVection;
+        return new Vector3 (_x, 0, _z);
     }
 
     public static string ConvertTimeToString (long time)
     {
         string _str = string.Empty;
-        // Input is in milliseconds; 10000 ticks per millisecond.
-        long _time = time * 10000;
-        TimeSpan _timespan = new TimeSpan (_time);
+        // Input is in milliseconds.
+        TimeSpan _timespan = new TimeSpan (time * TimeSpan.TicksPerMillisecond);
         // Zero parts are skipped, so 61000 ms gives 1分1秒 and under one second gives an empty
         // string.
         if (_timespan.Days != 0) {
