@@ -4,7 +4,6 @@ public class AnimEventSoundPlay : MonoBehaviour
 {
     public string SoundPath=string.Empty;
 
-    private float distanceTemp = 0;
     private float soundTemp = 10;
 
     void Start ()

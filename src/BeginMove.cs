@@ -117,10 +117,9 @@ public class BeginMove : MonoBehaviour {
             // With Speed 10 and fixedDeltaTime 0.02, the object moves 0.2 units per physics step.
             transform.position += direction * Speed * Time.fixedDeltaTime;
 
-            Vector3 pos = transform.position;
             // The check follows the move, so the object may overshoot by up to one step before the
             // snap.
-            if (pos.x < LeftMax || transform.position.x > RightMax)
+            if (transform.position.x < LeftMax || transform.position.x > RightMax)
             {
                 ChangeDirection();
             }
