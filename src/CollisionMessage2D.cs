@@ -15,7 +15,7 @@ public class CollisionMessage2D : MonoBehaviour
             // Enter sends once on the first matching tag; stay and exit send once per matching
             // entry.
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     // SendMessageUpwards also reaches parents; a receiver must exist or Unity logs
                     // an error.
                     gameObject.SendMessageUpwards (messageName, other.collider);
@@ -29,7 +29,7 @@ public class CollisionMessage2D : MonoBehaviour
     {
         if (type == E_CollisionType.stay) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     gameObject.SendMessageUpwards (messageName, other.collider);
                 }
             }
@@ -40,7 +40,7 @@ public class CollisionMessage2D : MonoBehaviour
     {
         if (type == E_CollisionType.exit) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     gameObject.SendMessageUpwards (messageName, other.collider);
                 }
             }

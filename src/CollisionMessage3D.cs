@@ -13,7 +13,7 @@ public class CollisionMessage3D : MonoBehaviour
     {
         if (type == E_CollisionType.enter) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     gameObject.SendMessageUpwards (messageName, other.collider);
                     return;
                 }
@@ -25,7 +25,7 @@ public class CollisionMessage3D : MonoBehaviour
     {
         if (type == E_CollisionType.stay) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     gameObject.SendMessageUpwards (messageName, other.collider);
                 }
             }
@@ -36,7 +36,7 @@ public class CollisionMessage3D : MonoBehaviour
     {
         if (type == E_CollisionType.exit) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.collider.tag.ToString ()) {
+                if (tags [i] == other.collider.tag) {
                     gameObject.SendMessageUpwards (messageName, other.collider);
                 }
             }

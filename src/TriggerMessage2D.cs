@@ -14,7 +14,7 @@ public class TriggerMessage2D : MonoBehaviour
         if (type == E_TriggerType.enter) {
             // A null tags array throws here; an empty one sends nothing.
             for (int i = 0; i < tags.Length; i++) {	
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                     break;
                 }
@@ -26,7 +26,7 @@ public class TriggerMessage2D : MonoBehaviour
     {
         if (type == E_TriggerType.stay) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                 }
             }
@@ -37,7 +37,7 @@ public class TriggerMessage2D : MonoBehaviour
     {
         if (type == E_TriggerType.exit) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                 }
             }

@@ -13,7 +13,7 @@ public class TriggerMessage3D : MonoBehaviour
     {
         if (type == E_TriggerType.enter) {
             for (int i = 0; i < tags.Length; i++) {	
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                     break;
                 }
@@ -25,7 +25,7 @@ public class TriggerMessage3D : MonoBehaviour
     {
         if (type == E_TriggerType.stay) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                 }
             }
@@ -36,7 +36,7 @@ public class TriggerMessage3D : MonoBehaviour
     {
         if (type == E_TriggerType.exit) {
             for (int i = 0; i < tags.Length; i++) {
-                if (tags [i] == other.tag.ToString ()) {
+                if (tags [i] == other.tag) {
                     gameObject.SendMessageUpwards (messageName, other);
                 }
             }
