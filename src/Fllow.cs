@@ -22,39 +22,39 @@ public class Fllow : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        Vector3 pos1 = transform.position;
-        Vector3 pos2 = transform.position;
+        Vector3 goal = transform.position;
+        Vector3 next = transform.position;
 
         if (x) {
-            pos1.x = target.position.x + offsetX;
+            goal.x = target.position.x + offsetX;
         }
         if (y) {
-            pos1.y = target.position.y + offsetY;
+            goal.y = target.position.y + offsetY;
         }
         if (z) {
-            pos1.z = target.position.z + offsetZ;
+            goal.z = target.position.z + offsetZ;
         }
 
         // Snaps when within one frame's step, to stop overshooting back and forth.
-        if (GUtil.Distance (pos1.x, transform.position.x) < speedX * Time.deltaTime) {
-            pos2.x = pos1.x;
+        if (GUtil.Distance (goal.x, transform.position.x) < speedX * Time.deltaTime) {
+            next.x = goal.x;
         } else {
             // Constant speed toward the goal: at speed 5 and 60 fps, about 0.083 units a frame.
-            pos2.x = transform.position.x + GUtil.Normalized (pos1.x - transform.position.x) * speedX * Time.deltaTime;
+            next.x = transform.position.x + GUtil.Normalized (goal.x - transform.position.x) * speedX * Time.deltaTime;
         }
 
-        if (GUtil.Distance (pos1.y, transform.position.y) < speedY * Time.deltaTime) {
-            pos2.y = pos1.y;
+        if (GUtil.Distance (goal.y, transform.position.y) < speedY * Time.deltaTime) {
+            next.y = goal.y;
         } else {
-            pos2.y = transform.position.y + GUtil.Normalized (pos1.y - transform.position.y) * speedY * Time.deltaTime;
+            next.y = transform.position.y + GUtil.Normalized (goal.y - transform.position.y) * speedY * Time.deltaTime;
         }
 
-        if (GUtil.Distance (pos1.z, transform.position.z) < speedZ * Time.deltaTime) {
-            pos2.z = pos1.z;
+        if (GUtil.Distance (goal.z, transform.position.z) < speedZ * Time.deltaTime) {
+            next.z = goal.z;
         } else {
-            pos2.z = transform.position.z + GUtil.Normalized (pos1.z - transform.position.z) * speedZ * Time.deltaTime;
+            next.z = transform.position.z + GUtil.Normalized (goal.z - transform.position.z) * speedZ * Time.deltaTime;
         }
-        transform.position = pos2;
+        transform.position = next;
 	
     }
 }

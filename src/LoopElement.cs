@@ -19,23 +19,23 @@ public class LoopElement : MonoBehaviour
     public int Index {
         // Each read advances the sequence, so read once per spawn.
         get {
-            int a = -1;
+            int index = -1;
             if (!AddIndex) {
-                return a;
+                return index;
             }            
             if (!RandomIndex) {            
                 // Sequential mode counts MinIndex..MaxIndex and wraps; with Min 0 and Max 1 it
                 // gives 0,1,0,1.
-                a = lastIndex + 1;           
-                if (a > MaxIndex) {
-                    a = MinIndex;
+                index = lastIndex + 1;           
+                if (index > MaxIndex) {
+                    index = MinIndex;
                 }
             } else {
                 // Integer Range excludes the top, so +1 makes MaxIndex reachable.
-                a = UnityEngine.Random.Range (MinIndex, MaxIndex + 1);
+                index = UnityEngine.Random.Range (MinIndex, MaxIndex + 1);
             }
-            lastIndex = a;
-            return a;
+            lastIndex = index;
+            return index;
         }
     }
 

@@ -24,14 +24,14 @@ public class ShakeScreen : MonoBehaviour
         if (IsShake) {
             if (Time.time > lastShake + interval) {
                 lastShake = Time.time;
-                List<float> temp = new List<float> ();
-                temp.Add (-Value);
-                temp.Add (Value);
+                List<float> offsets = new List<float> ();
+                offsets.Add (-Value);
+                offsets.Add (Value);
                 int a = UnityEngine.Random.Range (0, 2);
                 int b = UnityEngine.Random.Range (0, 2);
                 // Each axis is either -Value or +Value, so the camera lands on one of four
                 // corners.
-                cam.transform.position = pos + new Vector3 (temp [a], temp [b], 0);
+                cam.transform.position = pos + new Vector3 (offsets [a], offsets [b], 0);
             }
         }
     }

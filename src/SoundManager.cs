@@ -108,7 +108,7 @@ public class SoundManager : MonoBehaviour
     }
 
     AudioSource tempOtherBgm;
-    AudioClip tempclip;
+    AudioClip tempOtherClip;
 
     /// <summary>
     /// 渐变演奏
@@ -123,9 +123,9 @@ public class SoundManager : MonoBehaviour
         }
         currentBgm.DOFade (0, 1f);
         tempOtherBgm.Stop ();
-        tempclip = Load (path);
-        if (tempclip != null) {
-            tempOtherBgm.clip = tempclip;
+        tempOtherClip = Load (path);
+        if (tempOtherClip != null) {
+            tempOtherBgm.clip = tempOtherClip;
             tempOtherBgm.volume = 0;
             tempOtherBgm.Play ();
             tempOtherBgm.DOFade (1, 1f);
