@@ -56,7 +56,7 @@ public class StartUp : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs once per run; Restart and hit reset IsBegin is only through hit.
+    /// Acts once per run: only Player.hit and Player.win set IsBegin back to false.
     /// </summary>
     public void Begin ()
     {
